@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="WSHPD.cs" Class="ExportacaoMelbeRo.WSHPD" %>
