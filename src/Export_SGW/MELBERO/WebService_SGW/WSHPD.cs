@@ -101,6 +101,7 @@ namespace ExportacaoMelbeRo
             bool bExist = File.Exists(sArquivo);
             if (!bExist)
             {
+                aControl.Status = "Erro";
                 aControl.Msg = "Arquivo não encontrado";
                 return aControl;
             }
