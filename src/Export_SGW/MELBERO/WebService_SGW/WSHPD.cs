@@ -57,12 +57,12 @@ namespace ExportacaoMelbeRo
             NewLateBinding.LateCall(acesso, null, "invoke", new object[2] { "uof_exportacao_hp", "b2b.pbd" }, null, null, null, true);
 
             object erro = NewLateBinding.LateGet(acesso, null, "Get", new object[1] { "erro" }, null, null, null);
-            object sInvoice = NewLateBinding.LateGet(acesso, null, "Get", new object[1] { "xml" }, null, null, null);
+            object sStatus = NewLateBinding.LateGet(acesso, null, "Get", new object[1] { "xml" }, null, null, null);
             object sArquivo = NewLateBinding.LateGet(acesso, null, "Get", new object[1] { "arquivo" }, null, null, null);
 
             aRet = new XMLretorno();
 
-            aRet.Status = Conversions.ToString(sInvoice);
+            aRet.Status = Conversions.ToString(sStatus);
             aRet.Msg = Conversions.ToString(erro);
             aRet.Arquivo = Conversions.ToString(sArquivo);
 
