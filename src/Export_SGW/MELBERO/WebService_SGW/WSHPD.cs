@@ -107,7 +107,7 @@ namespace ExportacaoMelbeRo
             }
 
             // Enviar o arquivo de volta ao cliente
-            aRet = File.ReadAllBytes(@"\smart\temp\" + sXmlRet.Arquivo);
+            aRet = File.ReadAllBytes(sArquivo);
             aControl.Status = sXmlRet.Status;
             aControl.Msg = sXmlRet.Msg;
             aControl.Xml = aRet;
